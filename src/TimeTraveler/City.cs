@@ -3,14 +3,12 @@ using System.Windows.Forms;
 using System.Media;
 using System.Security.Principal;
 using System.Drawing.Drawing2D;
-using Savior;
 using Dalnerix.SaveAndRestore;
 
 using GlobalHooks;
 using IWshRuntimeLibrary;
 using Microsoft.Win32;
 using System.Xml.Serialization;
-using WMPLib;
 using TransparentControls;
 
 namespace TimeTraveler

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using TimeUtility;
-using World;
 using Dalnerix.SaveAndRestore;
-using WMPLib;
 using System.Media;
 
 namespace TimeTraveler

@@ -118,7 +118,7 @@ namespace TimeTraveler
 
             registration.CheckExpiration();
 
-            player = new SoundPlayer2(this);
+            player = new SoundPlayer(this);
             int vol = player.GetVolume();
             // The player volume is clamped into the track bar's range, because assigning an
             // out-of-range Value to a TrackBar throws.
@@ -174,8 +174,12 @@ namespace TimeTraveler
             Opacity = 0;    //  final opacity is set in AfterLoad()
         }
 
+        bool ShownAlready;  // Mono raises Shown again when AfterLoad shows the hidden form
+
         private void MainForm_Shown(object sender, EventArgs e)
         {
+            if (ShownAlready) return;
+            ShownAlready = true;
             AfterLoad();
             if (Clocks.Count > 0)
             {
@@ -553,6 +557,18 @@ namespace TimeTraveler
             TestVoiceLbl.Text = "Install Voices";
         }
 
+        /// <summary>
+        /// Mono on Linux has no System folder; there the Windows folder is the one SystemRoot names.
+        /// </summary>
+        static string SystemFolder
+        {
+            get
+            {
+                string system = Environment.GetFolderPath(Environment.SpecialFolder.System);
+                return system != "" ? system : Path.Combine(Environment.GetEnvironmentVariable("SystemRoot") ?? "/", "system32");
+            }
+        }
+
         void SaveSoundFiles()
         {
             // Save the Sound List, but not the Windows NT sounds or the TimeTraveler sounds
@@ -561,7 +577,7 @@ namespace TimeTraveler
             RegistryKey sub = ttr.CreateSubKey("SoundFiles");
             FileInfo exe = new FileInfo(ExecutableFilePath);
             DirectoryInfo di3 = new DirectoryInfo(exe.DirectoryName + @"\Sounds");
-            DirectoryInfo sysDir = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.System));
+            DirectoryInfo sysDir = new DirectoryInfo(SystemFolder);
             string dir2 = sysDir.Parent.FullName + @"\Media";
             string dir3 = di3.FullName;
             int i = 1;
@@ -597,7 +613,7 @@ namespace TimeTraveler
                     }
                 }
 
-                DirectoryInfo sysDir = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.System));
+                DirectoryInfo sysDir = new DirectoryInfo(SystemFolder);
                 string dir2 = sysDir.Parent.FullName + @"\Media";
                 DirectoryInfo di2 = new DirectoryInfo(dir2);
                 FileInfo exe = new FileInfo(ExecutableFilePath);
@@ -917,7 +933,7 @@ namespace TimeTraveler
             i = ts.Seconds;
             SetSecond.Text = i.ToString("00");
             SetAlarmLabel();
-            if (clock.Mode == ClockMode.Alarm)
+            if (clock.Mode == ClockMode.AlarmClock)
             {
                 AlarmClockMode.Checked = true;
             }

@@ -10,13 +10,10 @@ using System.IO;
 using System.Text.RegularExpressions; // regex
 using System.Collections.Generic; // list
 
-using WMPLib; 
-using AxWMPLib;
 using GlobalHooks;
 using SpeechLib;
 using TipsClass;
 using Dalnerix.SaveAndRestore;
-using Dalnerix.TimeServer;
 
 namespace TimeTraveler {
 public partial class MainForm : System.Windows.Forms.Form

@@ -14,8 +14,6 @@ namespace TimeTraveler
 {
     public partial class MainForm : System.Windows.Forms.Form
     {
-        private delegate void DisableCall();
-
         private void mnStyle_Click(object sender, System.EventArgs e)
         {
             ToolStripMenuItem menu = (ToolStripMenuItem)sender;

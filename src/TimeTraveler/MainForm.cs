@@ -10,7 +10,6 @@ using Microsoft.VisualBasic;
 using GlobalHooks;
 using System.Threading;
 using TipsClass;
-using Clocks;
 
 namespace TimeTraveler 
 {
@@ -250,7 +249,7 @@ namespace TimeTraveler
         private bool RestartingAlready; //True, if intentionally restarting
                                         // Prevents MouseKeyUp from being called twice
 
-        private SoundPlayer2 player = null;  // a queue of annoncements (minutes etc)
+        private SoundPlayer player = null;  // a queue of annoncements (minutes etc)
         private System.Threading.Thread sndThread;
 
         public System.TimeSpan DeltaTime;
@@ -267,11 +266,7 @@ namespace TimeTraveler
         public Style DefaultStyle;
         public Style ClipboardStyle;
 
-        /// <summary>
-        /// Created once, when the form is constructed; the field is not readonly, so it can still
-        /// be replaced later.
-        /// </summary>
-        ColorPicker colorPicker = new ColorPicker();
+        ColorPicker colorPicker;
 
         /// <summary>
         /// Field initializers run before the constructor body, so this SAPI COM object exists

@@ -84,6 +84,11 @@ namespace TimeTraveler
 		#endregion
 
 
+		/// <summary>
+		/// True from Play until Stop or the end of a single play.
+		/// </summary>
+		public bool Playing { get; private set; }
+
 		public void Play(string FileName, bool Loop)
 		{
 			if(Loop)
@@ -91,6 +96,7 @@ namespace TimeTraveler
 			else
 				axMPlayer.PlayCount = 1;
 			axMPlayer.Open(FileName);
+			Playing = true;
 			// Cleared after Open so a Stop flag left from an earlier sound doesn't swallow this
 			// sound's state changes.
 			AlreadyDone = false;
@@ -101,6 +107,7 @@ namespace TimeTraveler
 			// Set before stopping so the PlayStateChange raised by this Stop is ignored rather
 			// than treated as a user stop.
 			AlreadyDone = true;
+			Playing = false;
 			axMPlayer.Stop();
 		}
 

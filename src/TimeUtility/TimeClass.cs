@@ -13,7 +13,7 @@ namespace TimeUtility
         /// <param name="lpSystemTime">変更する時刻</param>
         /// <returns>結果（false: 失敗 true: 成功）</returns>
         [DllImport("kernel32.dll")]
-        static extern bool SetSystemTime(SYSTEMTIME lpSystemTime);
+        static extern bool SetSystemTime(ref SYSTEMTIME lpSystemTime);
 
         /// <summary>
         /// システム時刻変更
@@ -29,7 +29,7 @@ namespace TimeUtility
 
             // Returns false when the call fails, for example without the privilege to change the
             // system time.
-            return SetSystemTime(S);
+            return SetSystemTime(ref S);
         }
         #endregion
 

@@ -92,7 +92,15 @@ namespace Dalnerix.RegistrationForm
         public void SetKey(string master)
         {
             Master = master;
-            MyDES.Key = BytesFromHex(Master);
+            try
+            {
+                MyDES.Key = BytesFromHex(Master);
+            }
+            catch (FormatException)
+            {
+                // A key that is not hex digits leaves the random key MACTripleDES was made with,
+                // so no code validates and the copy stays unregistered.
+            }
         }
         //********************************************************************
         public bool AllowRegistration = true; // set to TRUE to allow registration
@@ -147,7 +155,7 @@ namespace Dalnerix.RegistrationForm
             RegistryNode = GetRegistryKeyName();
             MyDES = new MACTripleDES();
             // MACTripleDES needs a 16 or 24 byte key, so Master must hold 32 or 48 hex characters.
-            MyDES.Key = BytesFromHex(Master);
+            SetKey(Master);
             Prefix = prefix;
             Suffix = suffix;
             HashDigits = digits;

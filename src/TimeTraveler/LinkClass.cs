@@ -4,14 +4,39 @@ using IWshRuntimeLibrary;
 
 namespace TimeTraveler
 {
-	public class ShellClass
+	public class LinkClass
 	{
-		public ShellClass()
+		public LinkClass()
 		{
+		}
+
+		const string QuickLaunch = @"\Microsoft\Internet Explorer\Quick Launch";
+
+		public static bool StartupLinkExists(string FullPathName)
+		{
+			return LinkExists(Environment.SpecialFolder.Startup, "", FullPathName);
+		}
+
+		public static bool QuickLaunchLinkExists(string FullPathName)
+		{
+			return LinkExists(Environment.SpecialFolder.ApplicationData, QuickLaunch, FullPathName);
+		}
+
+		public static bool UpdateStartupLink(string FullPathName, bool install)
+		{
+			return UpdateShellLink(Environment.SpecialFolder.Startup, "", FullPathName, install);
+		}
+
+		public static bool UpdateQuickLaunchLink(string FullPathName, bool install)
+		{
+			return UpdateShellLink(Environment.SpecialFolder.ApplicationData, QuickLaunch, FullPathName, install);
 		}
 
 		public static bool LinkExists(Environment.SpecialFolder folder, string SpecialDirPath, string FullPathName)
 		{
+			// A special folder that this system lacks (Mono gives "") holds no link.
+			if (Environment.GetFolderPath(folder) == "")
+				return false;
 			DirectoryInfo Di = new DirectoryInfo(Environment.GetFolderPath(folder));
 			string FileName = new FileInfo(FullPathName).Name;
 			// Strips the last four characters as the extension, so this assumes a three-letter
@@ -29,6 +54,8 @@ namespace TimeTraveler
 		/// </summary>
 		public static bool UpdateShellLink(Environment.SpecialFolder folder, string SpecialDirPath, string FullPathName, bool install)
 		{
+			if (Environment.GetFolderPath(folder) == "")
+				return false;
 			DirectoryInfo Di = new DirectoryInfo(Environment.GetFolderPath(folder));
 			FileInfo targ = new FileInfo(FullPathName);
 			string FileName = targ.Name;

@@ -1,4 +1,4 @@
-namespace RegistrationForm
+namespace Dalnerix.RegistrationForm
 {
 	using System;
 	using System.Drawing;
