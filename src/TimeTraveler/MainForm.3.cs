@@ -39,8 +39,12 @@ namespace TimeTraveler
         }
 
         // Exit is called from SleepWatcher.OnSleep, so it cannot require thread synchronization
+        bool Exiting;   // Mono's Application.Exit, unlike Windows', raises Closing again, which calls Exit
+
         public void Exit()
         {
+            if (Exiting) return;
+            Exiting = true;
             notifyIcon1.Visible = false;
             KillSound();
             SaveData();

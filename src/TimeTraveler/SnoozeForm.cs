@@ -79,10 +79,11 @@ namespace TimeTraveler
 		/// </summary>
 		public void Trigger()
 		{
-			if (!Main.SnoozeLocation.IsEmpty)
+			System.Drawing.Point location = Main.SnoozeLocation;
+			if (!location.IsEmpty)
 			{
 				StartPosition = FormStartPosition.Manual;
-				Location = Main.SnoozeLocation;
+				Location = location;
 			}
 			Show();
 			BringToFront();
