@@ -20,7 +20,7 @@ dotnet build stubs/TimeZoneKeys/TimeZoneKeys.csproj
 state=$(mktemp -d)
 cleanup() {
     [ -n "$xvfb" ] && kill $xvfb 2>/dev/null
-    [ -f "$state/chronyd.pid" ] && kill "$(cat "$state/chronyd.pid")" 2>/dev/null
+    [ -n "$chronyd" ] && kill $chronyd 2>/dev/null
     rm -rf "$state"
 }
 trap cleanup EXIT
@@ -29,7 +29,7 @@ export DISPLAY=:${TEST_DISPLAY:-98}
 Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb=$!
 # An SNTP server on this machine that never touches the clock.
 printf 'local stratum 8\nallow 127.0.0.1\nbindaddress 127.0.0.1\nport 123\ncmdport 0\npidfile %s/chronyd.pid\ndriftfile %s/drift\n' "$state" "$state" > "$state/chrony.conf"
-chronyd -x -f "$state/chrony.conf"
+chronyd -x -d -f "$state/chrony.conf" >/dev/null 2>&1 & chronyd=$!
 sleep 1
 mkdir -p "$state/home" "$state/registry" "$state/speech" "$state/kernel32" "$state/Windows/system32"
 cp -r stubs/Windows/Media "$state/Windows/"
