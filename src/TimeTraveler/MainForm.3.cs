@@ -365,6 +365,7 @@ namespace TimeTraveler
 
         private void TipForm_Closing(object sender, CancelEventArgs e)
         {
+            if (Tips == null) return;   // Mono's Application.Exit raises Closing twice
             TipNumber = Tips.TipNumber;
             chkShowHint.Checked = Tips.chkTips.Checked;
             Tips = null;
