@@ -10,6 +10,7 @@ command -v Xvfb >/dev/null || need="$need xvfb"
 command -v espeak-ng >/dev/null || need="$need espeak-ng"
 command -v chronyd >/dev/null || need="$need chrony"
 command -v gcc >/dev/null || need="$need gcc"
+command -v xdotool >/dev/null || need="$need xdotool"
 if [ -n "$need" ]; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null

@@ -493,7 +493,7 @@ namespace TimeTraveler
             Clock clock;
             // A node holding only the "Default" style counts as having no clocks. One clock is
             // then built from the "Default" data so that Clocks is never empty.
-            if (clocks.Length == 0 || (clocks.Length == 1 && clocks[0] == "Default"))
+            if (clocks.Length == 0 || (clocks.Length == 1 && clocks[0].ToLower() == "default"))    // Mono's registry lowercases key names
             {
                 MessageBox.Show("All the clocks are missing!\nA default clock will be used", "TimeTraveler Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 clock = new Clock(this);
@@ -502,7 +502,7 @@ namespace TimeTraveler
             }
             foreach (string cityKey in clocks)
             {
-                if (cityKey == "Default") continue;   // don't duplicate the default clock
+                if (cityKey.ToLower() == "default") continue;   // don't duplicate the default clock
                 clock = new Clock(this);
                 Clocks.Add(clock);
                 clock.ReadData(cityKey);

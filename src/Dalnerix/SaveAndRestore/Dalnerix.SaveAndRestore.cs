@@ -29,10 +29,10 @@ namespace Dalnerix.SaveAndRestore
 		/// </summary>
 		public Size CityListSize = new Size(355, 500);
 		/// <summary>
-		/// Snooze and delta times are stored as text in minutes:seconds or hours:minutes form and
-		/// must be parsed before use.
+		/// Snooze and delta times are stored as TimeSpan text (10 minutes, 1 hour) and must be
+		/// parsed before use.
 		/// </summary>
-		public string SnoozeTime = "10:00", DeltaTime = "1:00";
+		public string SnoozeTime = "0:10:00", DeltaTime = "1:00";
 		public int VoiceNumber;
 		public bool NotifyIcon = true;
 		public bool UseGlobalMouseHook = true;
