@@ -32,7 +32,9 @@ Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb=$!
 printf 'local stratum 8\nallow 127.0.0.1\nbindaddress 127.0.0.1\nport 123\ncmdport 0\npidfile %s/chronyd.pid\ndriftfile %s/drift\n' "$state" "$state" > "$state/chrony.conf"
 chronyd -x -d -f "$state/chrony.conf" >/dev/null 2>&1 & chronyd=$!
 sleep 1
-mkdir -p "$state/home" "$state/registry" "$state/speech" "$state/kernel32" "$state/Windows/system32"
+mkdir -p "$state/home" "$state/registry" "$state/speech" "$state/kernel32" "$state/Windows/system32" "$state/bin"
+cp stubs/tzedit "$state/bin/tzedit.exe"
+export PATH=$state/bin:$PATH
 cp -r stubs/Windows/Media "$state/Windows/"
 export NUGET_PACKAGES=${NUGET_PACKAGES:-$HOME/.nuget/packages} DOTNET_CLI_HOME=$HOME
 export HOME=$state/home
