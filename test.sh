@@ -42,4 +42,8 @@ export MONO_IOMAP=all MONO_REGISTRY_PATH=$state/registry SystemRoot=$state/Windo
 export TIMETRAVELER_SPEECH=$state/speech TIMETRAVELER_KERNEL32=$state/kernel32 TIMETRAVELER_STUBS_LOG=$state/stubs.log
 export MONO_HELP_VIEWER=$here/stubs/help-viewer
 mono stubs/TimeZoneKeys/bin/Debug/net48/TimeZoneKeys.exe
+# The program finds its Sounds folder beside the executable, here the test host.
+for host in "$(dirname "$(readlink -f "$(command -v dotnet)")")"/sdk/*/TestHostNetFramework; do
+    mkdir -p "$host/Sounds" && cp src/Sounds/*.wav "$host/Sounds/"
+done
 dotnet test tests/TimeTraveler.Tests.csproj --no-build "$@"

@@ -64,6 +64,8 @@ namespace TimeTraveler
 				return;
 			}
 
+			IntPtr handle = lstFirst.Handle;	// Mono keeps a list's selection only once it has a handle
+			handle = lstSecond.Handle;
 			main.CityList.RefreshCities(lstFirst);
 			main.CityList.RefreshCities(lstSecond);
 			// Selecting a row raises FirstCityChanged. Items[0] throws if RefreshCities added no
