@@ -544,6 +544,7 @@ namespace TimeTraveler
                 }
                 lstVoices.SelectedIndex = VoiceNumber;
                 Voice.Voice = Voices.Item(VoiceNumber);
+                VoiceDisabled = false;
             }
             catch
             {
@@ -583,8 +584,8 @@ namespace TimeTraveler
             FileInfo exe = new FileInfo(ExecutableFilePath);
             DirectoryInfo di3 = new DirectoryInfo(exe.DirectoryName + @"\Sounds");
             DirectoryInfo sysDir = new DirectoryInfo(SystemFolder);
-            string dir2 = sysDir.Parent.FullName + @"\Media";
-            string dir3 = di3.FullName;
+            string dir2 = Path.Combine(sysDir.Parent.FullName, "Media");    // the separator this system uses
+            string dir3 = Path.Combine(exe.DirectoryName, "Sounds");
             int i = 1;
             foreach (FileInfo file in SoundList.Items)
             {

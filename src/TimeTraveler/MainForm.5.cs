@@ -218,9 +218,9 @@ namespace TimeTraveler
 
         private void BtnShowHints_Click(object sender, System.EventArgs e)
         {
-            // Opens the hints only when no tips window exists, so repeated clicks do not open a
+            // Opens the hints only when no tips window is showing, so repeated clicks do not open a
             // second one.
-            if (Tips == null)
+            if (Tips == null || !Tips.Visible)
             {
                 ShowHints();
             }

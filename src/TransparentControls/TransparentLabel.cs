@@ -35,7 +35,14 @@ namespace TransparentControls
 		{
 			// Set the WS_EX_TRANSPARENT extended style on the Label's
 			// Handle to make the control transparent.
-			SetWindowLong(Handle, GWL_EXSTYLE, GetWindowLong(Handle, GWL_EXSTYLE) | WS_EX_TRANSPARENT);
+			try
+			{
+				SetWindowLong(Handle, GWL_EXSTYLE, GetWindowLong(Handle, GWL_EXSTYLE) | WS_EX_TRANSPARENT);
+			}
+			catch (EntryPointNotFoundException)
+			{
+				// Mono has no user32 window styles; the control still draws its own text.
+			}
 		}
 		public TransparentLabel()
 		{
