@@ -723,6 +723,10 @@ namespace TimeTraveler
                     Voice.Speak(CurrentClock.city.Now.ToShortTimeString(), flags);
                     Thread.Sleep(3000);
                 }
+                catch (ThreadAbortException)
+                {
+                    throw;  // KillSound stopped the voice; that is no problem with the voice
+                }
                 catch (Exception ex)
                 {
                     MessageBox.Show("There is a problem with this voice. Try selecting a different voice, if available.\n\nIn Windows 7, Microsoft Anna seems to be the only voice that works!\n\n"
