@@ -169,14 +169,14 @@ namespace SNTP
 				seconds = (seconds << 8) | Data[offset + i];
 				fraction = (fraction << 8) | Data[offset + 4 + i];
 			}
-			return Epoch.AddMilliseconds(seconds * 1000.0 + fraction * 1000.0 / 0x100000000L);
+			return Epoch.AddTicks((long)seconds * TimeSpan.TicksPerSecond + ((long)fraction * TimeSpan.TicksPerSecond >> 32));
 		}
 
 		void SetTimestamp(int offset, DateTime time)
 		{
-			double milliseconds = (time - Epoch).TotalMilliseconds;
-			ulong seconds = (ulong)(milliseconds / 1000);
-			ulong fraction = (ulong)((milliseconds % 1000) * 0x100000000L / 1000);
+			long ticks = (time - Epoch).Ticks;
+			ulong seconds = (ulong)(ticks / TimeSpan.TicksPerSecond);
+			ulong fraction = ((ulong)(ticks % TimeSpan.TicksPerSecond) << 32) / TimeSpan.TicksPerSecond;
 			for (int i = 3; i >= 0; i--)
 			{
 				Data[offset + i] = (byte)seconds;
