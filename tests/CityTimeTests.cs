@@ -16,12 +16,6 @@ public class CityTimeTests
 				return i;
 	}
 
-	static string Log(string name)
-	{
-		string file = Path.Combine(Environment.GetEnvironmentVariable(name == "stubs.log" ? "TIMETRAVELER_STUBS_LOG" : "TIMETRAVELER_KERNEL32"), name == "stubs.log" ? "" : name);
-		return File.Exists(file) ? File.ReadAllText(file) : "";
-	}
-
 	[Fact]
 	public void ChooseSearchCancelAddEditDeleteAndNewClock()
 	{
@@ -170,10 +164,10 @@ public class CityTimeTests
 				return DialogResult.None;
 			};
 			Ui.Menu(main, "mnSetLocalTime");
-			Assert.Contains("SetTimeZoneInformation Bias=-540", Log("timezone.log"));
+			Assert.Contains("SetTimeZoneInformation Bias=-540", Ui.StandInLog("TIMETRAVELER_KERNEL32", "timezone.log"));
 
 			Ui.Click(main, "EditButton");
-			Ui.Until(() => Log("stubs.log").Contains("tzedit.exe"));
+			Ui.Until(() => Ui.StandInLog("TIMETRAVELER_STUBS_LOG").Contains("tzedit.exe"));
 			main.Exit();
 		});
 	}

@@ -12,11 +12,6 @@ public class ClockJobTests
 		Ui.Field<TextBox>(main, "SetSecond").Text = time.Seconds.ToString("00");
 	}
 
-	static SoundPlayer Player(MainForm main)
-	{
-		return Ui.Field<SoundPlayer>(main, "player");
-	}
-
 	[Fact]
 	public void AlarmGoesOffSnoozesAndStops()
 	{
@@ -30,19 +25,19 @@ public class ClockJobTests
 			Ui.Click(main, "AlarmButton");
 			Assert.True(clock.AlarmOn && clock.AlarmIcon.Visible);
 			Ui.Until(() => clock.DateLabel.Text == "Alarm!!!!");
-			Assert.True(Player(main).Playing);
+			Assert.True(Ui.Player(main).Playing);
 			Assert.True(clock.snooze.Visible);
 			Assert.Equal(clock.Caption, clock.snooze.Caption.Text);
 
 			main.SnoozeTime = TimeSpan.FromSeconds(2);
 			Ui.Click(clock.snooze, "SnoozeButton");
-			Assert.False(Player(main).Playing);
+			Assert.False(Ui.Player(main).Playing);
 			Assert.True(clock.Snoozing);
-			Ui.Until(() => Player(main).Playing);
+			Ui.Until(() => Ui.Player(main).Playing);
 			Assert.Equal("Alarm!!!!", clock.DateLabel.Text);
 
 			Ui.Click(clock.snooze, "StopAlarmButton");
-			Assert.False(Player(main).Playing || clock.Alarming || clock.snooze.Visible);
+			Assert.False(Ui.Player(main).Playing || clock.Alarming || clock.snooze.Visible);
 			Assert.InRange(clock.Trigger - clock.city.Now, TimeSpan.FromHours(23), TimeSpan.FromHours(24));
 			main.Exit();
 		});
@@ -65,10 +60,10 @@ public class ClockJobTests
 			Ui.Click(clock, "StartButton");
 			Ui.Until(() => progress.Value < 3);
 			Ui.Until(() => clock.State == ClockState.TimerAlarming);
-			Assert.True(Player(main).Playing);
+			Assert.True(Ui.Player(main).Playing);
 			Ui.Click(main, "StopSoundButton");
 			Assert.Equal(ClockState.TimerReady, clock.State);
-			Assert.False(Player(main).Playing);
+			Assert.False(Ui.Player(main).Playing);
 			main.Exit();
 		});
 	}

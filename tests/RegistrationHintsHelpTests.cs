@@ -10,12 +10,6 @@ using Xunit;
 
 public class RegistrationHintsHelpTests
 {
-	static string HelpLog()
-	{
-		string log = Environment.GetEnvironmentVariable("TIMETRAVELER_STUBS_LOG");
-		return File.Exists(log) ? File.ReadAllText(log) : "";
-	}
-
 	[Fact]
 	public void RegisterDialogAboutLicenseAndTheExpiryAfterAClockIsReleased()
 	{
@@ -39,7 +33,7 @@ public class RegistrationHintsHelpTests
 			Ui.Menu(main, "mnRegister");
 			Assert.Contains(Ui.Messages, m => m.StartsWith("TimeTraveler Registration Failed!"));
 			Assert.False(main.registration.IsRegistered());
-			Ui.Until(() => HelpLog().Contains(@"TimeTraveler.chm::/web\register.htm"));
+			Ui.Until(() => Ui.StandInLog("TIMETRAVELER_STUBS_LOG").Contains(@"TimeTraveler.chm::/web\register.htm"));
 
 			Ui.Menu(main, "menuItem1");
 			Assert.Contains(Ui.Messages, m => m.StartsWith("TimeTraveler License Information") && m.Contains("unregistered")
@@ -100,12 +94,11 @@ public class RegistrationHintsHelpTests
 		Ui.Run(() =>
 		{
 			MainForm main = Ui.Start();
-			int before = HelpLog().Split('\n').Length;
+			int before = Ui.StandInLog("TIMETRAVELER_STUBS_LOG").Split('\n').Length;
 			Ui.Menu(main, "mnContents");
 			Ui.Menu(main, "mnIndex");
-			Ui.Pump(2);
-			Assert.True(HelpLog().Split('\n').Length >= before + 2, string.Join("|", Ui.Messages) + HelpLog());
-			Assert.Contains("TimeTraveler.chm", HelpLog().Split('\n').Reverse().Skip(1).First());
+			Ui.Until(() => Ui.StandInLog("TIMETRAVELER_STUBS_LOG").Split('\n').Length >= before + 2);
+			Assert.Contains("TimeTraveler.chm", Ui.StandInLog("TIMETRAVELER_STUBS_LOG").Split('\n').Reverse().Skip(1).First());
 			main.Exit();
 		});
 	}

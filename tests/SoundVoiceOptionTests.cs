@@ -9,16 +9,6 @@ using Xunit;
 
 public class SoundVoiceOptionTests
 {
-	static SoundPlayer Player(MainForm main)
-	{
-		return Ui.Field<SoundPlayer>(main, "player");
-	}
-
-	static void Check(bool condition, string what)
-	{
-		if (!condition) throw new Exception("failed: " + what);
-	}
-
 	static string[] Spoken()
 	{
 		return Directory.GetFiles(Environment.GetEnvironmentVariable("TIMETRAVELER_SPEECH"), "*.wav");
@@ -51,22 +41,22 @@ public class SoundVoiceOptionTests
 
 			Ui.Field<CheckBox>(main, "chkShowPlayer").Checked = true;
 			Ui.Click(main, "SoundButton");
-			Assert.True(Player(main).Playing);
-			Assert.True(Player(main).Visible);
+			Assert.True(Ui.Player(main).Playing);
+			Assert.True(Ui.Player(main).Visible);
 			Ui.Pump(1.5);
-			Assert.True(Player(main).Playing);      // Continuous Loop is on
+			Assert.True(Ui.Player(main).Playing);      // Continuous Loop is on
 			Ui.Click(main, "StopSoundButton");
-			Assert.False(Player(main).Playing);
-			Assert.False(Player(main).Visible);
+			Assert.False(Ui.Player(main).Playing);
+			Assert.False(Ui.Player(main).Visible);
 			Ui.Field<CheckBox>(main, "chkLoop").Checked = false;
 			Ui.Click(main, "SoundButton");
-			Ui.Until(() => !Player(main).Playing, 3);   // one play of the one-second sound
+			Ui.Until(() => !Ui.Player(main).Playing, 3);   // one play of the one-second sound
 
 			TrackBar volume = Ui.Field<TrackBar>(main, "trackBar1");
 			volume.Value = 100;
 			Ui.Call(main, "trackBar1_Scroll", null, EventArgs.Empty);
-			Assert.InRange(Player(main).axMPlayer.Volume, -2303, -2302);
-			Assert.InRange(Player(main).GetVolume(), 99, 100);
+			Assert.InRange(Ui.Player(main).axMPlayer.Volume, -2303, -2302);
+			Assert.InRange(Ui.Player(main).GetVolume(), 99, 100);
 			main.SaveData();
 			Assert.Equal(new[] { added }, Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Dalnerix\TimeTraveler\SoundFiles")
 				.GetValueNames().Select(n => (string)Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Dalnerix\TimeTraveler\SoundFiles").GetValue(n)));
@@ -120,8 +110,7 @@ public class SoundVoiceOptionTests
 				Assert.Equal("Voice Features are not Available", Ui.Field<GroupBox>(main, "grpAnnounce").Text);
 				Assert.False(main.chkUseVoice.Enabled);
 				Ui.Click(main, "btnVoice");
-				Ui.Until(() => File.Exists(Environment.GetEnvironmentVariable("TIMETRAVELER_STUBS_LOG"))
-					&& File.ReadAllText(Environment.GetEnvironmentVariable("TIMETRAVELER_STUBS_LOG")).Contains("voicedownload.htm"));
+				Ui.Until(() => Ui.StandInLog("TIMETRAVELER_STUBS_LOG").Contains("voicedownload.htm"));
 				main.Exit();
 			});
 		}
@@ -163,13 +152,13 @@ public class SoundVoiceOptionTests
 		{
 			MainForm main = Ui.Start();
 			Ui.Click(main, "BtnHide");
-			Check(!(main.Visible), "hide");
+			Assert.False(main.Visible, "hide");
 			Ui.Menu(main, "mnIconShow");
-			Check((main.Visible), "tray show");
+			Assert.True(main.Visible, "tray show");
 			Ui.Call(main.CurrentClock, "Clock_DoubleClick", null, EventArgs.Empty);
-			Check(!(main.Visible), "double-click hide");
+			Assert.False(main.Visible, "double-click hide");
 			Ui.Call(main.CurrentClock, "Clock_DoubleClick", null, EventArgs.Empty);
-			Check((main.Visible), "double-click show");
+			Assert.True(main.Visible, "double-click show");
 			Ui.Menu(main, "mnIconNewTimer");
 			Assert.Equal(2, main.Clocks.Count);
 			Ui.Menu(main, "mnIconDelete");
@@ -189,7 +178,7 @@ public class SoundVoiceOptionTests
 			Process drag = Process.Start("xdotool", "mousemove 650 650 mousedown 1 sleep 0.3 mousemove 1000 800 sleep 0.3 mouseup 1");
 			Ui.Until(() => drag.HasExited);
 			Ui.Pump(0.5);
-			Check(!(first.Selected), "hook off");
+			Assert.False(first.Selected, "hook off");
 
 			Ui.Field<CheckBox>(main, "chkHideOnStart").Checked = true;
 			main.Exit();
@@ -200,7 +189,7 @@ public class SoundVoiceOptionTests
 			main.Show();
 			Ui.Until(() => main.CurrentClock != null && main.CurrentClock.Visible);
 			Ui.Pump(0.5);
-			Check(!(main.Visible), "hidden on start");
+			Assert.False(main.Visible, "hidden on start");
 			Ui.Menu(main, "mnIconShow");
 			Assert.True(main.Visible);
 			main.Exit();

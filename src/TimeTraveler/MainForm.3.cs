@@ -582,10 +582,10 @@ namespace TimeTraveler
             ttr.DeleteSubKey("SoundFiles");
             RegistryKey sub = ttr.CreateSubKey("SoundFiles");
             FileInfo exe = new FileInfo(ExecutableFilePath);
-            DirectoryInfo di3 = new DirectoryInfo(exe.DirectoryName + @"\Sounds");
+            DirectoryInfo di3 = new DirectoryInfo(Path.Combine(exe.DirectoryName, "Sounds"));  // the separator this system uses
             DirectoryInfo sysDir = new DirectoryInfo(SystemFolder);
-            string dir2 = Path.Combine(sysDir.Parent.FullName, "Media");    // the separator this system uses
-            string dir3 = Path.Combine(exe.DirectoryName, "Sounds");
+            string dir2 = Path.Combine(sysDir.Parent.FullName, "Media");
+            string dir3 = di3.FullName;
             int i = 1;
             foreach (FileInfo file in SoundList.Items)
             {
