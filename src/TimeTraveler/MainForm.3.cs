@@ -35,7 +35,17 @@ namespace TimeTraveler
             Application.EnableVisualStyles();
             Application.DoEvents();
             InitializeComponent();
+            KeepClientHeight(this);
             SystemEvents.TimeChanged += new EventHandler(TimeChanged);  // catch Windows time changes
+        }
+
+        /// Mono leaves the caption out of the first size of a form without a control box; once the
+        /// form has a handle, its designed client height comes back, unless a size was set since.
+        internal static void KeepClientHeight(Form form)
+        {
+            if (Type.GetType("Mono.Runtime") == null) return;
+            int clientHeight = form.ClientSize.Height, height = form.Height;
+            form.Load += delegate { if (form.Height == height) form.ClientSize = new Size(form.ClientSize.Width, clientHeight); };
         }
 
         // Exit is called from SleepWatcher.OnSleep, so it cannot require thread synchronization
@@ -119,10 +129,12 @@ namespace TimeTraveler
             // Create instances of all the sub-forms before reading the data
             TheAboutBox = new AboutBox(this);
             TheAboutBox.ControlBox = false;
+            KeepClientHeight(TheAboutBox);
 
             registration.CheckExpiration();
 
             player = new SoundPlayer(this);
+            KeepClientHeight(player);
             int vol = player.GetVolume();
             // The player volume is clamped into the track bar's range, because assigning an
             // out-of-range Value to a TrackBar throws.
@@ -141,13 +153,16 @@ namespace TimeTraveler
 
             colorPicker = new ColorPicker(this);
             colorPicker.ControlBox = false;
+            KeepClientHeight(colorPicker);
 
             // The city and clock registry nodes are set on the static members before CityForm is
             // built and GetClocks runs, since both read from these nodes.
             CityForm.CityNode = TimeTravelerNode + @"\Cities";
             CityList = new CityForm(this);
+            KeepClientHeight(CityList);
 
             TimeConverter = new Converter(this);
+            KeepClientHeight(TimeConverter);
 
             // Create the initial default clock
 
@@ -160,6 +175,7 @@ namespace TimeTraveler
 
             SystemEvents.DisplaySettingsChanged += new EventHandler(SystemEvents_DisplaySettingsChanged);
             SyncForm = new TimeSync();
+            KeepClientHeight(SyncForm);
 
             // Read the Sound files List
             ReadData();

@@ -18,6 +18,7 @@ namespace TimeTraveler
 		public SnoozeForm(MainForm main, Clock clock)
 		{
 			InitializeComponent();
+			MainForm.KeepClientHeight(this);
 			Main = main;
 			this.clock = clock;
 		}
