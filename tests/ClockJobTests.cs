@@ -121,6 +121,14 @@ public class ClockJobTests
 			clock.AlarmTime = clock.city.Now.AddHours(-1).TimeOfDay;
 			clock.AdvanceTrigger();
 			Assert.InRange(clock.Trigger - clock.city.Now, TimeSpan.FromHours(22.9), TimeSpan.FromHours(23));
+			// A passed alarm time moves to the city's next day, also where its date is not the local one.
+			foreach (string name in new[] { "Kiritimati", "Niue" })
+			{
+				clock.city = main.CityList.FindCity(name);
+				clock.AlarmTime = clock.city.Now.AddMinutes(-1).TimeOfDay;
+				clock.SetTrigger();
+				Assert.InRange(clock.Trigger - clock.city.Now, TimeSpan.FromHours(23.9), TimeSpan.FromHours(24));
+			}
 
 			Assert.Equal("01:02:03.4", Ui.Call(clock, "CounterFormat", new TimeSpan(0, 1, 2, 3, 456)));
 			SetTime(main, TimeSpan.Zero);

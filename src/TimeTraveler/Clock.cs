@@ -1515,7 +1515,7 @@ namespace TimeTraveler
         {
             // If today's alarm time has already passed, the trigger moves to the following day.
             // Example: a 07:00 alarm set at 09:00 fires tomorrow at 07:00.
-            Trigger = DateTime.Today + AlarmTime;
+            Trigger = city.Today + AlarmTime;
             if ((city.Now - Trigger).Ticks > 0) { Trigger = Trigger.Add(TimeSpan.FromDays(1)); }
         }
 
