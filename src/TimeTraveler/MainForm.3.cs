@@ -36,6 +36,7 @@ namespace TimeTraveler
             Application.DoEvents();
             InitializeComponent();
             KeepClientHeight(this);
+            chkShowPlayer.BringToFront();   // Mono stretches the Alarm Sound group over it
             SystemEvents.TimeChanged += new EventHandler(TimeChanged);  // catch Windows time changes
         }
 
