@@ -40,8 +40,10 @@ namespace TimeTraveler
             SystemEvents.TimeChanged += new EventHandler(TimeChanged);  // catch Windows time changes
         }
 
+        /// <summary>
         /// Mono leaves the caption out of the first size of a form without a control box; once the
         /// form has a handle, its designed client height comes back, unless a size was set since.
+        /// </summary>
         internal static void KeepClientHeight(Form form)
         {
             if (Type.GetType("Mono.Runtime") == null) return;
