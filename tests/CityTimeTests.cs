@@ -25,17 +25,19 @@ public class CityTimeTests
 			MainForm main = Ui.Start();
 			CityForm cities = main.CityList;
 			ListView list = Ui.Field<ListView>(cities, "lstCities");
+			main.CurrentClock.city = cities.FindCity("Amsterdam");     // a clock kept on another city
 			main.btnEditCities_Click(null, EventArgs.Empty);
 			Assert.Equal("Local", list.Items[0].Text);
-			Assert.Contains(list.Items.Cast<ListViewItem>(), i => i.Text == "Amsterdam");
+			Assert.Equal(new[] { Index(cities, "Amsterdam") }, list.SelectedIndices.Cast<int>());
+			Assert.Equal("Amsterdam", main.CurrentClock.city.Name);
 
 			Ui.Field<TextBox>(cities, "txtSearch").Text = "Tokyo";
 			Assert.Equal("Tokyo", main.CurrentClock.city.Name);
 			Assert.Equal("Tokyo", main.CurrentClock.Caption);
 			Assert.Contains("City: Tokyo", Ui.Field<Label>(cities, "lbCityInfo").Text);
 			Ui.Call(cities, "btnCancel_Click", null, EventArgs.Empty);
-			Assert.Equal("Local", main.CurrentClock.city.Name);
-			Assert.Equal("Local", main.CurrentClock.Caption);
+			Assert.Equal("Amsterdam", main.CurrentClock.city.Name);
+			Assert.Equal("Amsterdam", main.CurrentClock.Caption);
 
 			main.btnEditCities_Click(null, EventArgs.Empty);
 			list.Items[Index(cities, "Tokyo")].Selected = true;

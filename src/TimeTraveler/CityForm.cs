@@ -79,9 +79,14 @@ namespace TimeTraveler
 		public CityForm(MainForm Main)
 		{
 			InitializeComponent();
+			// Mono keeps a list's single selection only once it has a handle. The handler waits for
+			// the clocks, since the handle raises it as the list is filled.
+			lstCities.SelectedIndexChanged -= new System.EventHandler(this.lstCities_SelectedIndexChanged);
+			IntPtr handle = lstCities.Handle;
 			ReadData();
 			// main is assigned only after ReadData, so nothing reached from ReadData may use main.
 			main = Main;
+			lstCities.SelectedIndexChanged += new System.EventHandler(this.lstCities_SelectedIndexChanged);
 		}
 
 		protected override void Dispose(bool disposing)
