@@ -121,25 +121,35 @@ public class SoundVoiceOptionTests
 	}
 
 	[Fact]
-	public void ShortcutsAreMadeAndRemovedOrTheirBoxDisabled()
+	public void ShortcutsAreMadeRemovedAndShownAfterARestart()
 	{
 		Ui.FreshRegistry();
-		string desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
-		Directory.CreateDirectory(desktop);
+		string name = Path.GetFileNameWithoutExtension(Application.ExecutablePath) + ".lnk";
+		string appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+		string[] links = {
+			Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), name),
+			Path.Combine(appData, "Microsoft/Windows/Start Menu/Programs/Startup", name),
+			Path.Combine(appData, "Microsoft/Internet Explorer/Quick Launch", name) };
+		string[] boxes = { "chkDesktopLink", "chkRunOnStartup", "chkQuickLaunch" };
 		Ui.Run(() =>
 		{
 			MainForm main = Ui.Start();
-			string link = Path.Combine(desktop, Path.GetFileNameWithoutExtension(Application.ExecutablePath) + ".lnk");
-			Ui.Field<CheckBox>(main, "chkDesktopLink").Checked = true;
-			Assert.Contains("Target=" + Application.ExecutablePath, File.ReadAllText(link));
-			Ui.Field<CheckBox>(main, "chkDesktopLink").Checked = false;
-			Assert.False(File.Exists(link));
-			Ui.Field<CheckBox>(main, "chkRunOnStartup").Checked = true;
-			Assert.False(Ui.Field<CheckBox>(main, "chkRunOnStartup").Enabled);    // no Startup folder here
-			Assert.True(LinkClass.UpdateShellLink(Environment.SpecialFolder.DesktopDirectory, "", Application.ExecutablePath, true));
-			Assert.True(LinkClass.LinkExists(Environment.SpecialFolder.DesktopDirectory, "", Application.ExecutablePath));
-			Assert.True(LinkClass.UpdateShellLink(Environment.SpecialFolder.DesktopDirectory, "", Application.ExecutablePath, false));
-			Assert.False(LinkClass.LinkExists(Environment.SpecialFolder.DesktopDirectory, "", Application.ExecutablePath));
+			foreach (string box in boxes)
+				Ui.Field<CheckBox>(main, box).Checked = true;
+			foreach (string link in links)
+				Assert.Contains("Target=" + Application.ExecutablePath, File.ReadAllText(link));
+			main.Exit();
+		});
+		Ui.Run(() =>
+		{
+			MainForm main = Ui.Start();
+			foreach (string box in boxes)
+			{
+				Assert.True(Ui.Field<CheckBox>(main, box).Checked);
+				Ui.Field<CheckBox>(main, box).Checked = false;
+				Assert.True(Ui.Field<CheckBox>(main, box).Enabled);
+			}
+			Assert.DoesNotContain(links, File.Exists);
 			main.Exit();
 		});
 	}

@@ -32,12 +32,21 @@ namespace TimeTraveler
 			return UpdateShellLink(Environment.SpecialFolder.ApplicationData, QuickLaunch, FullPathName, install);
 		}
 
+		/// <summary>
+		/// Mono on Linux has no Startup folder; there it is the per-user one that Windows keeps under
+		/// ApplicationData.
+		/// </summary>
+		static string FolderPath(Environment.SpecialFolder folder)
+		{
+			string path = Environment.GetFolderPath(folder);
+			if (path == "" && folder == Environment.SpecialFolder.Startup)
+				path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Microsoft\Windows\Start Menu\Programs\Startup";
+			return path;
+		}
+
 		public static bool LinkExists(Environment.SpecialFolder folder, string SpecialDirPath, string FullPathName)
 		{
-			// A special folder that this system lacks (Mono gives "") holds no link.
-			if (Environment.GetFolderPath(folder) == "")
-				return false;
-			DirectoryInfo Di = new DirectoryInfo(Environment.GetFolderPath(folder));
+			DirectoryInfo Di = new DirectoryInfo(FolderPath(folder));
 			string FileName = new FileInfo(FullPathName).Name;
 			// Strips the last four characters as the extension, so this assumes a three-letter
 			// extension; a name shorter than four characters throws.
@@ -54,9 +63,7 @@ namespace TimeTraveler
 		/// </summary>
 		public static bool UpdateShellLink(Environment.SpecialFolder folder, string SpecialDirPath, string FullPathName, bool install)
 		{
-			if (Environment.GetFolderPath(folder) == "")
-				return false;
-			DirectoryInfo Di = new DirectoryInfo(Environment.GetFolderPath(folder));
+			DirectoryInfo Di = new DirectoryInfo(FolderPath(folder));
 			FileInfo targ = new FileInfo(FullPathName);
 			string FileName = targ.Name;
 			FileName = FileName.Remove(FileName.Length-4, 4);
