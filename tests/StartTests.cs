@@ -24,6 +24,9 @@ public class StartTests
 			DateTime now = clock.city.Now;
 			Assert.Contains(clock.TimeLabel.Text, new[] { now, now.AddSeconds(-1) }.Select(t => t.ToString(clock.TimeFormat)));
 			main.Exit();
+			Ui.Pump(4);     // the expiry message is due again, but the clock released after Exit shows none
+			Ui.Mouse(clock, "Clock_MouseUp", clock, 0, 0);
+			Assert.Single(Ui.Messages, m => m.Contains("has expired"));
 			Assert.Contains(Registry.CurrentUser.OpenSubKey(Style.ClockNode).GetSubKeyNames(), n => n != "Default");
 		});
 	}

@@ -722,6 +722,7 @@ namespace TimeTraveler
 		{
 			Drag = false;
             Main.timer2.Start();
+            if (Main.Exiting) return;   // under Mono a clock's menu Exit comes before this MouseUp
             Main.registration.CheckExpiration();
 		}
 

@@ -52,7 +52,7 @@ namespace TimeTraveler
         }
 
         // Exit is called from SleepWatcher.OnSleep, so it cannot require thread synchronization
-        bool Exiting;   // Mono's Application.Exit, unlike Windows', raises Closing again, which calls Exit
+        internal bool Exiting;   // Mono's Application.Exit, unlike Windows', raises Closing again, which calls Exit
 
         public void Exit()
         {
