@@ -937,7 +937,7 @@ namespace TimeTraveler
                 AlarmIcon.Location = new System.Drawing.Point(TimeLeft + TimeLabel.Width, PMLabel.Height + PMTop);
 
             }
-            if (Mode != ClockMode.AlarmClock && Type.GetType("Mono.Runtime") != null)
+            if (Mode != ClockMode.AlarmClock && MainForm.OnMono)
             {   // Mono does not move hidden anchored controls as the clock resizes: put them where the designer's anchors do
                 foreach (Control button in new Control[] { StartButton, PauseButton, LapButton }) { button.Top = ClientSize.Height - 10 - button.Height; }
                 progressBar1.SetBounds(11, StartButton.Top - 5 - progressBar1.Height, ClientSize.Width - 25, progressBar1.Height);

@@ -40,13 +40,16 @@ namespace TimeTraveler
             SystemEvents.TimeChanged += new EventHandler(TimeChanged);  // catch Windows time changes
         }
 
+        /// <summary>Whether this runs under Mono, whose Windows Forms differ from Windows' here and there.</summary>
+        internal static readonly bool OnMono = Type.GetType("Mono.Runtime") != null;
+
         /// <summary>
         /// Mono leaves the caption out of the first size of a form without a control box; once the
         /// form has a handle, its designed client height comes back, unless a size was set since.
         /// </summary>
         internal static void KeepClientHeight(Form form)
         {
-            if (Type.GetType("Mono.Runtime") == null) return;
+            if (!OnMono) return;
             int clientHeight = form.ClientSize.Height, height = form.Height;
             form.Load += delegate { if (form.Height == height) form.ClientSize = new Size(form.ClientSize.Width, clientHeight); };
         }

@@ -801,7 +801,7 @@ public partial class MainForm : System.Windows.Forms.Form
     private void mnHelp_Click(object sender, System.EventArgs e)
     {
         ToolStripMenuItem mnButton = (ToolStripMenuItem) sender;
-        if (Type.GetType("Mono.Runtime") != null) { Help.ShowHelp(this, HelpFilePath); return; }   // Mono's help has no contents or index view
+        if (OnMono) { Help.ShowHelp(this, HelpFilePath); return; }   // Mono's help has no contents or index view
         if (mnButton == mnContents) Help.ShowHelp(this, HelpFilePath, HelpNavigator.TableOfContents);
         else if (mnButton == mnIndex) Help.ShowHelp(this, HelpFilePath, HelpNavigator.Index);
     }
