@@ -219,6 +219,13 @@ public class ArrangeStyleTests
 			Assert.True(other.Transparent);
 			Assert.Equal("Other", other.Caption);
 			Assert.Equal(place, other.Location);
+
+			// A background colour picked in the colour picker ends transparency.
+			Ui.Field<RadioButton>(picker, "rdBackColor").Checked = true;
+			Ui.Call(picker, "ColorButton_Click", new Button { Name = "Maroon" }, EventArgs.Empty);
+			Assert.False(other.Transparent);
+			Assert.False(Ui.Field<CheckBox>(main, "chkTransparent").Checked);
+			Assert.Equal(Color.Maroon.ToArgb(), other.TheBackColor.ToArgb());
 			main.Exit();
 		});
 	}

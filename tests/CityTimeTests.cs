@@ -55,6 +55,14 @@ public class CityTimeTests
 			list.Items[1].Selected = true;
 			Ui.Click(cities, "EditButton");
 			Assert.Equal("Shelbyville", cities.GetCity(1).Name);
+			list.Items[0].Selected = true;
+			Ui.Field<TextBox>(cities, "txtSearch").Text = "shelbyville";     // the new name is found
+			Assert.Equal(new[] { 1 }, list.SelectedIndices.Cast<int>());
+
+			list.SelectedIndices.Clear();      // nothing selected: Delete and New Clock do nothing
+			Ui.Click(cities, "DeleteButton");
+			Ui.Click(cities, "btnNewClock");
+			Assert.Single(main.Clocks);
 
 			list.Items[Index(cities, "Amsterdam")].Selected = true;
 			Ui.Click(cities, "DeleteButton");
@@ -88,11 +96,14 @@ public class CityTimeTests
 			Assert.Same(cities.FindCity("Rome").TimeZone, cities.FindCity("Berlin").TimeZone);
 
 			Ui.Field<System.Collections.ArrayList>(cities, "Cities").Insert(1, new City { Name = "Gotham", TimeZone = tokyo });
+			Ui.Field<System.Collections.ArrayList>(cities, "Cities").Insert(1, new City { Name = "Hometown", TimeZone = cities.GetCity(0).TimeZone });
 			cities.SaveData();
 			CityForm again = new CityForm(main);
-			Assert.Equal("Gotham", again.GetCity(1).Name);
-			Assert.True(again.GetCity(1).Custom);
-			Assert.Equal(tokyo.Display, again.GetCity(1).TimeZone.Display);
+			Assert.Equal("Hometown", again.GetCity(1).Name);      // a city on the local zone is kept
+			Assert.Equal("Local System Time", again.GetCity(1).TimeZone.Display);
+			Assert.Equal("Gotham", again.GetCity(2).Name);
+			Assert.True(again.GetCity(2).Custom);
+			Assert.Equal(tokyo.Display, again.GetCity(2).TimeZone.Display);
 			main.Exit();
 		});
 	}

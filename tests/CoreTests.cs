@@ -150,6 +150,7 @@ public class OverlapAndKeyTests
 		Assert.True(Overlap.Overlapped(a, new Rectangle(5, 5, 10, 10)));
 		Assert.True(Overlap.Overlapped(a, new Rectangle(2, 2, 3, 3)));
 		Assert.False(Overlap.Overlapped(a, new Rectangle(10, 0, 10, 10)));
+		Assert.True(Overlap.Overlapped(new Rectangle(0, 0, 5, 5), a));      // inside, sharing two edges
 		Assert.True(Overlap.Overlapped(new Rectangle(12, 12, -8, -8), a));   // dragged up and left
 		Assert.True(Overlap.Enclosed(a, new Rectangle(2, 2, 3, 3)));
 		Assert.False(Overlap.Enclosed(new Rectangle(2, 2, 3, 3), a));
@@ -161,12 +162,17 @@ public class OverlapAndKeyTests
 		Registry.CurrentUser.DeleteSubKeyTree(@"Software\TimeTravelerTests\Keys", false);
 		RegistryKey source = Registry.CurrentUser.CreateSubKey(@"Software\TimeTravelerTests\Keys\In");
 		source.SetValue("Name", "value");
+		source.SetValue("Path", "%HOME%", RegistryValueKind.ExpandString);
+		source.SetValue("Big", 5L, RegistryValueKind.QWord);
 		source.CreateSubKey(@"Child\Grandchild").SetValue("Deep", 7);
 		RegistryKey target = Registry.CurrentUser.CreateSubKey(@"Software\TimeTravelerTests\Keys\Out");
 		target.SetValue("Stale", "x");
-		target.CreateSubKey("Old");
+		target.CreateSubKey(@"Old\Older");
 		KeyClass.Copy(source, target);
-		Assert.Equal(new[] { "Name" }, target.GetValueNames());
+		Assert.Equal(new[] { "Big", "Name", "Path" }, target.GetValueNames().OrderBy(n => n));
+		Assert.Equal(RegistryValueKind.ExpandString, target.GetValueKind("Path"));
+		Assert.Equal("%HOME%", target.GetValue("Path", null, RegistryValueOptions.DoNotExpandEnvironmentNames));
+		Assert.Equal(RegistryValueKind.QWord, target.GetValueKind("Big"));
 		Assert.Equal(new[] { "child" }, target.GetSubKeyNames().Select(n => n.ToLower()));
 		Assert.Equal(7, target.OpenSubKey(@"Child\Grandchild").GetValue("Deep"));
 	}

@@ -64,6 +64,14 @@ public class SoundVoiceOptionTests
 			sounds.SelectedIndex = 0;
 			Ui.Click(main, "btnDeleteSound");
 			Assert.DoesNotContain("added.wav", sounds.Items.Cast<FileInfo>().Select(f => f.Name));
+
+			sounds.SelectedIndex = -1;      // no sound selected: the voice still speaks, no sound plays
+			Ui.Click(main, "SoundButton");
+			Assert.False(Ui.Player(main).Playing);
+			Ui.Field<CheckBox>(main, "chkUseVoice").Checked = true;
+			Ui.Click(main, "SoundButton");
+			Assert.True(Ui.Field<Button>(main, "StopSoundButton").Enabled);
+			Ui.Click(main, "StopSoundButton");
 			main.Exit();
 		});
 	}

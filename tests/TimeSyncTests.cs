@@ -55,7 +55,12 @@ public class TimeSyncTests
 			Assert.Equal(new DateTime(2026, 1, 1, 10, 5, 0), sync.NextSync);
 			sync.Automatic = true;
 			Assert.Contains("Automatic synchronization is enabled", sync.StatusText);
-			Assert.Contains("Next attempt at: 10:05:00", sync.StatusText);
+			Assert.Contains("Next attempt at: 10:05:00 AM", sync.StatusText);
+
+			TimeSync fresh = new TimeSync();       // before any attempt the next one stays at the start
+			DateTime start = fresh.NextSync;
+			fresh.Interval = 600;
+			Assert.Equal(start, fresh.NextSync);
 		});
 	}
 }

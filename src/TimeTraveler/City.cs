@@ -46,13 +46,11 @@ namespace TimeTraveler
             timeZone.StandardBias = aBias;
             name = aName;
         }
-        /// <summary>
-        /// The Custom argument is not stored; the Custom field keeps its default of false.
-        /// </summary>
         public City(string aName, TimeUtility.TZ zone, bool Custom)
         {
             timeZone = zone;
             name = aName;
+            this.Custom = Custom;
         }
         /// <summary>
         /// Parameterless constructor leaves name and timeZone null, so Now, Today and ToString

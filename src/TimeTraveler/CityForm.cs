@@ -393,6 +393,7 @@ namespace TimeTraveler
 			try{
 				RegistryKey NewKey = Registry.CurrentUser.CreateSubKey(CityNode);
 				NewKey.GetSubKeyNames();
+				NewKey.Close();
 
 				// Names and zones are paired by index, as SaveData writes them. The long key is
 				// tried first, then the offset alone, so a city still resolves to some zone with
@@ -423,6 +424,11 @@ namespace TimeTraveler
 						int TZKey =(int)ZoneKeys[foundKey];
 						city.TimeZone = (TZ)Zones.GetValue(TZKey);
 					
+						Cities.Add(city);
+					}
+					else if(n == "Local System Time") {
+						// The local zone's display is never a key in ZoneKeys; it is slot 0.
+						city.TimeZone = (TZ)Zones.GetValue(0);
 						Cities.Add(city);
 					}
 					else {
@@ -524,18 +530,18 @@ namespace TimeTraveler
 				TZ TempZone= new TZ();
 
 				#region Vistas
-				// The field order read from DaylightStart depends on the platform. Keep both
-				// branches in step with the StandardStart reads below.
+				// DaylightStart is a SYSTEMTIME: year, month, day of week, week, hour, minute,
+				// second, millisecond. Keep both branches in step with the StandardStart reads below.
 				if(Environment.OSVersion.Platform == PlatformID.Win32NT)
 				{
 				TempZone.DltYear = br.ReadUInt16();
 				TempZone.DltMonth = br.ReadUInt16();
+				TempZone.DltDayOfWeek = br.ReadUInt16();
 				TempZone.DltWeek = br.ReadUInt16();
 				TempZone.DltHour = br.ReadUInt16();
 				TempZone.DltMinute = br.ReadUInt16();
 				TempZone.DltSecond = br.ReadUInt16();
 				TempZone.DltMillisecond = br.ReadUInt16();
-				TempZone.DltDayOfWeek = br.ReadUInt16();
 			}
 			else
 				{
@@ -564,12 +570,12 @@ namespace TimeTraveler
 				{
 				TempZone.StdYear = br.ReadUInt16();
 				TempZone.StdMonth = br.ReadUInt16();
+				TempZone.StdDayOfWeek = br.ReadUInt16();
 				TempZone.StdWeek = br.ReadUInt16();
 				TempZone.StdHour = br.ReadUInt16();
 				TempZone.StdMinute = br.ReadUInt16();
 				TempZone.StdSecond = br.ReadUInt16();
 				TempZone.StdMillisecond = br.ReadUInt16();
-				TempZone.StdDayOfWeek = br.ReadUInt16();
 			}
 			else{
 				TempZone.StdYear = br.ReadUInt16();
@@ -611,6 +617,7 @@ namespace TimeTraveler
 					TempZone.DaylightName = "Local System Daylight Time";
 				if(TempZone.StandardName.Contains("tzres.dll"))
 					TempZone.StandardName= "Local System Standard Time";
+				ZoneKey.Close();
 
 				return TempZone;
 
@@ -676,8 +683,10 @@ namespace TimeTraveler
 					Temp.Display = (string)ZoneKey.GetValue("Display");
 					Temp.DaylightName = (string)ZoneKey.GetValue("Dlt");
 					this.Zones.SetValue(Temp, i);
+					ZoneKey.Close();
 					i ++;
 				}
+				TimeZones.Close();
 
 				// SORT the Zones array
 				System.Array Biases = Array.CreateInstance(typeof(int), this.Zones.Length);
@@ -798,7 +807,7 @@ namespace TimeTraveler
 			int CityIndex;
 
 			if(lstCities.SelectedIndices.Count == 0) {
-				CityIndex = 1;
+				CityIndex = 0;
 				lstCities.Items[0].Selected = true;
 			} else {
 				CityIndex = lstCities.SelectedIndices[0];
@@ -834,11 +843,15 @@ namespace TimeTraveler
 				RefreshCities(lstCities);
 				RefreshCities(main.TimeConverter.lstFirst);
 				RefreshCities(main.TimeConverter.lstSecond);
+				RebuildCityNamesDictionary();
+				RebuildSearchIndex(txtSearch);
+				RebuildSearchIndex(main.TimeConverter.txtSearchFirst);
+				RebuildSearchIndex(main.TimeConverter.txtSearchSecond);
 			}
 		}
 
 		private void DeleteButton_Click(object sender, System.EventArgs e){
-
+			if(lstCities.SelectedIndices.Count < 1) return;
 			int CityIndex = this.lstCities.SelectedIndices[0];
 			City city = (City)(Cities[CityIndex]);
 			if(!city.Custom) {
@@ -952,6 +965,7 @@ namespace TimeTraveler
 		}
 
 		private void btnNewClock_Click(object sender, System.EventArgs e) {
+			if(lstCities.SelectedIndices.Count < 1) return;
 			int CityIndex = lstCities.SelectedIndices[0];
 			City city = (City)(Cities[CityIndex]);
 			Clock dock = new Clock(main);

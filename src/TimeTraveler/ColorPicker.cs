@@ -398,6 +398,7 @@ namespace TimeTraveler
          if (rdBackColor.Checked)
          {
             TheBackColor = TheColor;   
+            BackgroundChanged = true;
          }
          else if (rdTimeColor.Checked)
          {
@@ -465,6 +466,8 @@ namespace TimeTraveler
 			e.Graphics.DrawRectangle( SystemPens.WindowText, e.Bounds );
          e.Graphics.DrawString(TheColor, this.Font, complement, e.Bounds);
 			e.DrawFocusRectangle();
+			brush.Dispose();
+			complement.Dispose();
 
       }
 
@@ -510,8 +513,6 @@ namespace TimeTraveler
 
 		public void SetChipAndClockColors()
 		{
-		 // Cleared first, so a call from here never changes the clock's transparency.
-		 BackgroundChanged = false;
 		 ColorChip.BackColor = TheBackColor;
 		 ColorChip.ForeColor = TheTimeColor;
 		 TheDateLabel.BackColor = TheBackColor;
@@ -520,6 +521,8 @@ namespace TimeTraveler
 		 lbDateChip.BackColor = TheDateColor;
 		 lbTimeChip.BackColor = TheTimeColor;
 		 SetClockColors();
+		 // Cleared after each use, so only a background colour the user picks ends transparency.
+		 BackgroundChanged = false;
 		}
 
 		private void ColorPicker_VisibleChanged(object sender, EventArgs e)
@@ -626,6 +629,7 @@ namespace TimeTraveler
 			else
 			{
 			 TheBackColor = TheColor;
+			 BackgroundChanged = true;
 			}
 			// Update the clocks using selected color scheme
 			SetChipAndClockColors();

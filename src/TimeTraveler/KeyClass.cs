@@ -23,12 +23,12 @@ namespace TimeTraveler
 			foreach (string valueName in Out.GetValueNames())
 				Out.DeleteValue(valueName);
 			foreach (string valueName2 in In.GetValueNames())
-				Out.SetValue(valueName2, In.GetValue(valueName2));
-			// DeleteSubKey fails on a subkey that has children of its own.
+				Out.SetValue(valueName2, In.GetValue(valueName2, null, RegistryValueOptions.DoNotExpandEnvironmentNames), In.GetValueKind(valueName2));
 			foreach (string keyName in Out.GetSubKeyNames())
-				Out.DeleteSubKey(keyName);
+				Out.DeleteSubKeyTree(keyName);
 			foreach (string keyName2 in In.GetSubKeyNames())
-				Copy(In.OpenSubKey(keyName2), Out.CreateSubKey(keyName2));
+				using (RegistryKey from = In.OpenSubKey(keyName2), to = Out.CreateSubKey(keyName2))
+					Copy(from, to);
 		}
 	}
 }

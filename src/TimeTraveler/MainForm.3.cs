@@ -512,6 +512,7 @@ namespace TimeTraveler
             // an empty key instead of null.
             RegistryKey key = Registry.CurrentUser.CreateSubKey(Style.ClockNode);
             string[] clocks = key.GetSubKeyNames();
+            key.Close();
             Clock clock;
             // A node holding only the "Default" style counts as having no clocks. One clock is
             // then built from the "Default" data so that Clocks is never empty.
@@ -619,6 +620,8 @@ namespace TimeTraveler
                     i++;
                 }
             }
+            sub.Close();
+            ttr.Close();
         }
 
         void GetSoundFiles()
@@ -808,7 +811,7 @@ namespace TimeTraveler
             KillSound();
             if (!chkSoundOn.Checked) return;
             FileInfo fi = (FileInfo)SoundList.SelectedItem;
-            string fileName = fi.FullName;
+            string fileName = (fi == null) ? null : fi.FullName;
             if (chkUseVoice.Checked)
             {
                 StopSoundButton.Enabled = true;
@@ -816,6 +819,7 @@ namespace TimeTraveler
                 sndThread.Start();
                 return;
             }
+            if (fileName == null) return;   // no sound file is selected
 
             if (chkShowPlayer.Checked)
             {

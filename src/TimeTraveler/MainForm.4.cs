@@ -28,7 +28,10 @@ public partial class MainForm : System.Windows.Forms.Form
             key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(TimeTravelerNode);
             key.SetValue(Initialized, 1);
             Microsoft.Win32.RegistryKey subkey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(TimeTravelerNode);
+            key.Close();
+            subkey.Close();
         } else {
+            key.Close();
             return;
         }
            

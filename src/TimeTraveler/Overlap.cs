@@ -6,7 +6,8 @@ namespace TimeTraveler
 	{
 		/// <summary>
 		/// Order of the ends on each side does not matter since they are swapped first. Touching
-		/// edges do not count, and identical spans return false.
+		/// edges do not count, and identical spans return false; a span inside the other that
+		/// shares one end with it overlaps.
 		/// </summary>
 		private static bool Overlapped(int ALeft, int ARight, int BLeft, int BRight)
 		{
@@ -26,7 +27,8 @@ namespace TimeTraveler
 			return 
 				ALeft < BLeft && BLeft < ARight ||
 				ALeft < BRight && BRight < ARight ||
-				BLeft < ALeft && ARight < BRight ;
+				BLeft <= ALeft && ARight < BRight ||
+				BLeft < ALeft && ARight <= BRight ;
 		}
 
 		/// <summary>

@@ -54,6 +54,7 @@ namespace TimeTraveler
             set
             {
                 foreColor = value;
+                Brush.Dispose();
                 Brush = new SolidBrush(foreColor);
             }
         }
@@ -132,7 +133,7 @@ namespace TimeTraveler
         {
             // Constructor
             foreColor = Color.Black;
-            Brush = new SolidBrush(Color.White);
+            Brush = new SolidBrush(foreColor);
             ShadowBrush = new SolidBrush(Shadow);
             Location = new Point(0, 0);
             // offset is set before Font so the Font setter computes PixelOffset from it.

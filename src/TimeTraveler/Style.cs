@@ -184,6 +184,8 @@ namespace TimeTraveler
 				RegistryKey key = o_key.CreateSubKey(ClockName);
 				Savior.Save(option, key);
 				Savior.Save(option, key);
+				key.Close();
+				o_key.Close();
 				return;
 			}
 			// ファイルの場合
@@ -217,6 +219,8 @@ namespace TimeTraveler
 				RegistryKey key = o_key.CreateSubKey(ClockName);
 
 				Savior.Read(option, key);
+				key.Close();
+				o_key.Close();
 			}
 			// ファイルの場合
 			else

@@ -22,7 +22,8 @@ namespace TimeUtility
         /// <returns>結果（false: 失敗 true: 成功）</returns>
         public static bool SetSystemTime(DateTime time)
         {
-            // 時刻を設定する
+            // 時刻を設定する (SetSystemTime takes UTC; a local time is converted first)
+            time = time.ToUniversalTime();
             SYSTEMTIME S = new SYSTEMTIME((ushort)time.Year, (ushort)time.Month, (ushort)time.DayOfWeek,
                                            (ushort)time.Day, (ushort)time.Hour, (ushort)time.Minute,
                                            (ushort)time.Second, (ushort)time.Millisecond);

@@ -25,7 +25,7 @@ namespace TimeUtility
 		private Thread SyncThread;
 		private System.ComponentModel.Container components;
 
-		private string StatusFormat = "hh:mm:ss on MM/dd/yy";
+		private string StatusFormat = "hh:mm:ss tt on MM/dd/yy";
 
 		public DateTime NextSync;
 
@@ -83,7 +83,9 @@ namespace TimeUtility
 			get
 			{
 				// IntervalBox ranges from 3 to 1000000 seconds, so the cast to int cannot
-				// overflow.
+				// overflow. The sync worker reads it through the UI thread.
+				if (IntervalBox.InvokeRequired)
+					return (int) Invoke(new Func<int>(() => Interval));
 				return (int) IntervalBox.Value;
 			}
 			set
@@ -502,12 +504,13 @@ namespace TimeUtility
 		}
 
 		/// <summary>
-		/// Handles both TextChanged and ValueChanged. Before any attempt, LastAttempt is the
-		/// default, so NextSync is that default plus Interval.
+		/// Handles both TextChanged and ValueChanged. Before any attempt, NextSync keeps the time
+		/// set at construction.
 		/// </summary>
 		private void IntervalBox_ValueChanged(object sender, System.EventArgs e)
 		{
-			NextSync = LastAttempt.AddSeconds(Interval);
+			if (LastAttempt.Ticks != 0)
+				NextSync = LastAttempt.AddSeconds(Interval);
 			ReportStatus();
 		}
 	}

@@ -21,11 +21,11 @@ namespace TransparentControls
 			int dwNewLong);
 
 		/// <summary>
-		/// Each call creates a Graphics object for measuring and truncates the float size to whole
-		/// pixels.
+		/// Each call measures with a Graphics object of its own and truncates the float size to
+		/// whole pixels.
 		/// </summary>
-		public int PreferredHeight { get { return (int)CreateGraphics().MeasureString(Text, Font).Height; } }
-		public int PreferredWidth { get { return (int)CreateGraphics().MeasureString(Text, Font).Width; } }
+		public int PreferredHeight { get { using (System.Drawing.Graphics g = CreateGraphics()) return (int)g.MeasureString(Text, Font).Height; } }
+		public int PreferredWidth { get { using (System.Drawing.Graphics g = CreateGraphics()) return (int)g.MeasureString(Text, Font).Width; } }
 		
 		/// <summary>
 		/// Reading Handle forces the window to be created, so calling this in the constructor
@@ -71,12 +71,14 @@ namespace TransparentControls
 			{
 				// Paint the text with the fore color at the
 				// control's location.
-				g.DrawString(Text, Font, new System.Drawing.SolidBrush(ForeColor), Location.X, Location.Y);
+				using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(ForeColor))
+					g.DrawString(Text, Font, brush, Location.X, Location.Y);
 			}
 		}
 		protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
 		{
-			// Call the routine to paint this control.
+			// Call the routine to paint this control; Draw takes the parent's coordinates.
+			e.Graphics.TranslateTransform(-Left, -Top);
 			Draw(e.Graphics);
 		}
 	}
