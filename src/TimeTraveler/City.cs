@@ -79,8 +79,8 @@ namespace TimeTraveler
                 res += "\n\nNo daylight savings time";
             else if (timeZone.StdYear == 0)
             {
-                res += "\n\n" + timeZone.DaylightName + " begins on the " + Weeks[(int)timeZone.DltWeek] + " " + DaysOfWeek[(int)timeZone.DltDayOfWeek] + " of " + Months[(int)timeZone.DltMonth] + " at " + new TimeSpan((int)timeZone.DltHour, (int)timeZone.DltMinute, (int)timeZone.DltSecond).ToString();
-                res += "\n" + timeZone.StandardName + " begins on the " + Weeks[(int)timeZone.StdWeek] + " " + DaysOfWeek[(int)timeZone.StdDayOfWeek] + " of " + Months[(int)timeZone.StdMonth] + " at " + new TimeSpan((int)timeZone.StdHour, (int)timeZone.StdMinute, (int)timeZone.StdSecond).ToString();
+                res += "\n\n" + timeZone.DaylightName + " begins on the " + Weeks[timeZone.DltWeek] + " " + DaysOfWeek[timeZone.DltDayOfWeek] + " of " + Months[timeZone.DltMonth] + " at " + new TimeSpan(timeZone.DltHour, timeZone.DltMinute, timeZone.DltSecond).ToString();
+                res += "\n" + timeZone.StandardName + " begins on the " + Weeks[timeZone.StdWeek] + " " + DaysOfWeek[timeZone.StdDayOfWeek] + " of " + Months[timeZone.StdMonth] + " at " + new TimeSpan(timeZone.StdHour, timeZone.StdMinute, timeZone.StdSecond).ToString();
             }
             else
                 res += "\nNot a standard time zone, the time zone changes in a specific year: " + timeZone.StdYear.ToString();

@@ -50,7 +50,7 @@ namespace TimeTraveler
         /// Percentage 0-100 mapped to Opacity 0.0-1.0, overridden to 1.0 when IsOpaque. IsOpaque
         /// must therefore be set before this property.
         /// </summary>
-        private int opacityValue; public int OpacityValue { get { return opacityValue; } set { opacityValue = value; if (IsOpaque) { Opacity = 1.0; } else { Opacity = ((double)opacityValue) / 100.0; } } }
+        private int opacityValue; public int OpacityValue { get { return opacityValue; } set { opacityValue = value; if (IsOpaque) { Opacity = 1.0; } else { Opacity = opacityValue / 100.0; } } }
 
         public bool IsOpaque;
         public bool IsPMOn;
@@ -365,7 +365,7 @@ namespace TimeTraveler
             // Shows hours, minutes, seconds and tenths. Tenths are truncated, not rounded:
             // 1:02:03.456 gives "01:02:03.4". Hours is the hours component only, so whole days are
             // not shown.
-            s = time.Hours.ToString("00") + ":" + time.Minutes.ToString("00") + ":" + time.Seconds.ToString("00") + "." + ((int)(time.Milliseconds / 100)).ToString("0");
+            s = time.Hours.ToString("00") + ":" + time.Minutes.ToString("00") + ":" + time.Seconds.ToString("00") + "." + (time.Milliseconds / 100).ToString("0");
             return s;
         }
 
@@ -734,7 +734,7 @@ namespace TimeTraveler
             StartSize = this.Size;
             // A float copy of the size avoids cumulative rounding loss over many small resize
             // steps.
-            FloatSize = new SizeF((float)Size.Width, (float)Size.Height);
+            FloatSize = new SizeF(Size.Width, Size.Height);
             Main.timer2.Stop();
             // save my alarm state and turn it off while resizing
             alarmOn = AlarmIcon.Visible;
@@ -759,22 +759,22 @@ namespace TimeTraveler
                 {
                     // One factor scales both dimensions, so the aspect ratio is kept. Example:
                     // width 200, right handle dragged 20 px gives 1.1, so 220 wide.
-                    DeltaScale = 1 + ((float)e.X) / ((float)Size.Width);
+                    DeltaScale = 1 + (float)e.X / Size.Width;
                 }
                 else if (DragHandle == SelectedBottom)
                 {
-                    DeltaScale = 1 + ((float)e.Y) / ((float)Size.Height);
+                    DeltaScale = 1 + (float)e.Y / Size.Height;
                 }
                 else if (DragHandle == SelectedLeft)
                 {
                     // Dragging the left or top handle moves the window by the same amount, so the
                     // opposite edge stays in place.
-                    DeltaScale = 1 - ((float)e.X) / ((float)Size.Width);
+                    DeltaScale = 1 - (float)e.X / Size.Width;
                     NewLoc = new Point(Location.X + e.X, this.Location.Y);
                 }
                 else if (DragHandle == SelectedTop)
                 {
-                    DeltaScale = 1 - ((float)e.Y) / ((float)Size.Height);
+                    DeltaScale = 1 - (float)e.Y / Size.Height;
                     NewLoc = new Point(Location.X, this.Location.Y + e.Y);
                 }
                 else { return; }
@@ -1522,18 +1522,17 @@ namespace TimeTraveler
 
         protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
         {
-            // These values match the System.Windows.Forms.Keys codes.
-            const int Right = 39;
-            const int Down = 40;
-            const int Left = 37;
-            const int Up = 38;
-            const int PageDown = 34;
-            const int PageUp = 33;
-            const int Home = 36;
-            const int End = 35;
-            const int Delete = 46;
+            const int Right = (int)Keys.Right;
+            const int Down = (int)Keys.Down;
+            const int Left = (int)Keys.Left;
+            const int Up = (int)Keys.Up;
+            const int PageDown = (int)Keys.PageDown;
+            const int PageUp = (int)Keys.PageUp;
+            const int Home = (int)Keys.Home;
+            const int End = (int)Keys.End;
+            const int Delete = (int)Keys.Delete;
             const int ArrowOffset = 5;
-            const int Tab = 9;
+            const int Tab = (int)Keys.Tab;
             // These locals shadow the static limits, so Home, End, PageUp and PageDown snap to the
             // exact screen-union edge, without the 25 px margin.
             int MinX = AllScreenBounds.Left;

@@ -693,7 +693,7 @@ namespace TimeTraveler
 			string k = key.ToLower();
 			if(main.CityList.CityNames.ContainsKey(k))
 			{
-				int index = (int)main.CityList.CityNames[k];
+				int index = main.CityList.CityNames[k];
 				list.Items[index].Selected = true;
 				list.EnsureVisible(index);
 			}

@@ -948,12 +948,12 @@ namespace TimeTraveler
             chkShowRemaining.Checked = clock.ShowRemaining;
             this.DateFont = clock.DateFont;
             this.TimeFont = clock.TimeFont;
-            TimeDropOffset.Value = (decimal)clock.TimeLabel.Offset;
-            DateDropOffset.Value = (decimal)clock.DateLabel.Offset;
+            TimeDropOffset.Value = clock.TimeLabel.Offset;
+            DateDropOffset.Value = clock.DateLabel.Offset;
             chkDropTime.Checked = clock.TimeLabel.DropShadow;
             chkDropDate.Checked = clock.DateLabel.DropShadow;
             bool isOpaque = clock.IsOpaque;
-            OpacityBox.Value = (decimal)clock.OpacityValue;
+            OpacityBox.Value = clock.OpacityValue;
             clock.IsOpaque = isOpaque;	// because setting opacity resets opaque value
             chkOpacity.Checked = !clock.IsOpaque;
             txtTimeFormat.Text = clock.TimeFormat;

@@ -729,7 +729,7 @@ public partial class MainForm : System.Windows.Forms.Form
         else if (rd5Minute.Checked) Mins = 5;
         else if (rdMinute.Checked) Mins = 1;
         else if (rdNever.Checked) Mins = 0;
-        CurrentClock.SpkInterval = (int) Mins;
+        CurrentClock.SpkInterval = Mins;
     }
 
     private void mnAbout_Click(object sender, System.EventArgs e)

@@ -54,7 +54,7 @@ namespace TimeUtility
             TIME_ZONE_INFORMATION tzi= new TIME_ZONE_INFORMATION();
             // The native return value tells which of the standard or daylight settings is in
             // effect; it is not used here.
-            UInt64 result = GetTimeZoneInformation(tzi);
+            GetTimeZoneInformation(tzi);
 
             return new TZ(tzi);
         }
