@@ -601,18 +601,18 @@ namespace TimeTraveler
         void SaveSoundFiles()
         {
             // Save the Sound List, but not the Windows NT sounds or the TimeTraveler sounds
-            RegistryKey ttr = Registry.CurrentUser.CreateSubKey(@"Software\Dalnerix\TimeTraveler");
-            ttr.DeleteSubKey("SoundFiles");
-            RegistryKey sub = ttr.CreateSubKey("SoundFiles");
+            RegistryKey timeTravelerKey = Registry.CurrentUser.CreateSubKey(TimeTravelerNode);
+            timeTravelerKey.DeleteSubKey("SoundFiles");
+            RegistryKey sub = timeTravelerKey.CreateSubKey("SoundFiles");
             FileInfo exe = new FileInfo(ExecutableFilePath);
-            DirectoryInfo di3 = new DirectoryInfo(Path.Combine(exe.DirectoryName, "Sounds"));  // the separator this system uses
+            DirectoryInfo soundsDir = new DirectoryInfo(Path.Combine(exe.DirectoryName, "Sounds"));  // the separator this system uses
             DirectoryInfo sysDir = new DirectoryInfo(SystemFolder);
-            string dir2 = Path.Combine(sysDir.Parent.FullName, "Media");
-            string dir3 = di3.FullName;
+            string mediaPath = Path.Combine(sysDir.Parent.FullName, "Media");
+            string soundsPath = soundsDir.FullName;
             int i = 1;
             foreach (FileInfo file in SoundList.Items)
             {
-                if ((file.DirectoryName != dir2) && (file.DirectoryName != dir3))
+                if ((file.DirectoryName != mediaPath) && (file.DirectoryName != soundsPath))
                 {
                     // The value names are numbered File1, File2 and so on without gaps.
                     // GetSoundFiles reads any value whose name starts with "File".
@@ -621,14 +621,14 @@ namespace TimeTraveler
                 }
             }
             sub.Close();
-            ttr.Close();
+            timeTravelerKey.Close();
         }
 
         void GetSoundFiles()
         {
             try
             {
-                RegistryKey sub = Registry.CurrentUser.CreateSubKey(@"Software\Dalnerix\TimeTraveler\SoundFiles");
+                RegistryKey sub = Registry.CurrentUser.CreateSubKey(TimeTravelerNode + @"\SoundFiles");
                 string[] names = sub.GetValueNames();
                 foreach (string name in names)
                 {
@@ -645,15 +645,15 @@ namespace TimeTraveler
                 }
 
                 DirectoryInfo sysDir = new DirectoryInfo(SystemFolder);
-                string dir2 = sysDir.Parent.FullName + @"\Media";
-                DirectoryInfo di2 = new DirectoryInfo(dir2);
+                string mediaPath = sysDir.Parent.FullName + @"\Media";
+                DirectoryInfo mediaDir = new DirectoryInfo(mediaPath);
                 FileInfo exe = new FileInfo(ExecutableFilePath);
-                DirectoryInfo di3 = new DirectoryInfo(exe.DirectoryName + @"\Sounds");
-                FileInfo[] fi1;
-                fi1 = di2.GetFiles("*.*");
-                SoundList.Items.AddRange(fi1);
-                fi1 = di3.GetFiles("*.*");
-                SoundList.Items.AddRange(fi1);
+                DirectoryInfo soundsDir = new DirectoryInfo(exe.DirectoryName + @"\Sounds");
+                FileInfo[] files;
+                files = mediaDir.GetFiles("*.*");
+                SoundList.Items.AddRange(files);
+                files = soundsDir.GetFiles("*.*");
+                SoundList.Items.AddRange(files);
                 // Selection matches on the file name only. If several entries share that name, the
                 // last one wins.
                 if (SoundFileName=="")

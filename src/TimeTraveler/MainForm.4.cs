@@ -867,9 +867,9 @@ public partial class MainForm : System.Windows.Forms.Form
         if (RestartingAlready) { return; }
         
 
-        string DotNetStandardName = CityList.GetLocalZone().StandardName;
+        string NewZoneName = CityList.GetLocalZone().StandardName;
         string OldZoneZeroName = CityList.GetCity(0).TimeZone.StandardName;
-        if (OldZoneZeroName != DotNetStandardName)
+        if (OldZoneZeroName != NewZoneName)
         {
             // Set before the message box, because time-change events can arrive again while the
             // dialog is open.
@@ -883,7 +883,7 @@ public partial class MainForm : System.Windows.Forms.Form
             {
                 cl.Visible = false;
             }
-            MessageBox.Show("TimeTraveler will now readjust the time zone.\nPlease be patient.\n\nOld Zone: " + OldZoneZeroName + "\nNew Zone: " + DotNetStandardName, "TimeTraveler Detected a Time Zone Change", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show("TimeTraveler will now readjust the time zone.\nPlease be patient.\n\nOld Zone: " + OldZoneZeroName + "\nNew Zone: " + NewZoneName, "TimeTraveler Detected a Time Zone Change", MessageBoxButtons.OK, MessageBoxIcon.Information);
             {
                 Process p = Process.Start(ExecutableFilePath, "/m");
                 // Waits until the new instance is ready for input before this one exits.

@@ -392,8 +392,8 @@ namespace TimeUtility
 
 		public void SynchronizeLoop()
 		{
-			string i_address = ServerName;
-			string ResultLine = "Connecting to: " + i_address + "\r\n";
+			string address = ServerName;
+			string ResultLine = "Connecting to: " + address + "\r\n";
 			ResultLine += "\r\nThanks to Jane Roe for use of her NTPClient Class.";
 			ResultLine += "\r\nhttp://www.ntp-library.example\r\n";
 			SafelySetTextBox(MsgBox, ResultLine);
@@ -413,7 +413,7 @@ namespace TimeUtility
 			{
 				ReportStatus();
 
-				string classic =
+				string timeoutMessage =
 					"TimeTraveler was unable to connect to a remote\r\n" +
 					"server for time synchronization. This can happen,\r\n" +
 					"for example, if your computer is behind a corporate\r\n" +
@@ -423,7 +423,7 @@ namespace TimeUtility
 					"automatic network time synchronization.\r\n" +
 					"\r\n";
 
-				SafelySetTextBox(MsgBox, DateTime.Now.ToString(StatusFormat) + "\r\n\r\n" + classic);
+				SafelySetTextBox(MsgBox, DateTime.Now.ToString(StatusFormat) + "\r\n\r\n" + timeoutMessage);
 			}
 
 			SyncThread.Abort();
@@ -433,7 +433,7 @@ namespace TimeUtility
 
 		private void SyncThreadProcess()
 		{
-			string i_address = ServerName;
+			string address = ServerName;
 
 
 			LastAttempt = DateTime.Now;
@@ -444,7 +444,7 @@ namespace TimeUtility
 
 			try
 			{
-				NTPClient time = new NTPClient(i_address);
+				NTPClient time = new NTPClient(address);
 
 				time.Connect(true);
 				string ResultLine = SafelyGetTextBox(MsgBox) + "\r\n" + time.ToString();
